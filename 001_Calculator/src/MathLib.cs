@@ -1,0 +1,190 @@
+using System;
+
+namespace Calculator;
+/// <summary>
+/// Simple math library
+/// </summary>
+
+public class MathLib
+{
+    public decimal Add(decimal a, decimal b) => a + b;
+    public decimal Sub(decimal a, decimal b) => a - b;
+    public decimal Mul(decimal a, decimal b) => a * b;
+    public decimal Div(decimal a, decimal b) => a / b;
+    public int Factorial(int a)
+    {
+        if (a == 0) return 1;
+        var result = 1;
+        for (var i = a; i > 0; i--)
+        {
+            result *= i;
+        }
+        return result;
+    }
+    public decimal Power(decimal a, int b)
+    {
+        // a1 starts at a, so the loop runs |b|−1 times. 2 with b = −3 gives 1/8.
+        var a1 = a;
+        if (b == 0) return decimal.One;
+        if (a == decimal.Zero) return decimal.Zero;
+        if (b < 0)
+        {
+            for (var i = 1; i < -b; i++)
+            {
+                a1 *= a;
+            }
+
+            return decimal.One / a1;
+        }
+        else
+        {
+            for (var i = 1; i < b; i++)
+            {
+                a1 *= a;
+            }
+            return a1;
+        }
+
+    }
+    public decimal Ln(decimal a)
+    {
+        // A non-positive input returns −1 rather than throwing.
+        if (a <= decimal.Zero)
+            return decimal.MinusOne;
+        if (a == decimal.One)
+            return decimal.Zero;
+        decimal result = 0;
+        // Ln uses the series ln(a) = 2·(y + y³/3 + y⁵/5 + …) with y = (a−1)/(a+1), so |y| < 1 for
+        // every positive a. For a = 3, y = 0.5.
+        var y = (a - decimal.One) / (a + decimal.One);
+        var y2Cube = y;
+        // The loop sums 500 odd-denominator terms, up to 1/999.
+        for (var i = 1; i <= 1000; i += 2)
+        {
+            result += y2Cube / i;
+            y2Cube *= y * y;
+        }
+
+        return ((decimal)2) * result;
+    }
+    public decimal Log10(decimal a)
+    {
+        var powerCounter = 1;
+        while (powerCounter < a)
+        {
+            powerCounter *= 10;
+        }
+
+        // An exact power of ten gets an integer answer by counting divisions, so 1000 gives 3.
+        // Other values go through Ln.
+        if (powerCounter == a)
+        {
+            int resPow = 0;
+            while (a > 1)
+            {
+                a /= 10;
+                resPow++;
+            }
+            return resPow;
+        }
+        return Ln(a) / Ln(10);
+    }
+    public decimal GeneralRoot(decimal number, int root)
+    {
+        // An even root of a negative number returns −1.
+        if (number < 0 && (root % 2 == 0))
+            return decimal.MinusOne;
+        // The tolerance is 1 scaled by 10^18, which is 0.000000000000000001.
+        var epsilonTolerance = new decimal(1, 0, 0, false, 18);
+        var x = number / root;
+        while (true)
+        {
+            var functionValue = number - Power(x, root);
+            if (functionValue < 0)
+                functionValue = -functionValue;
+            if (functionValue <= epsilonTolerance)
+                return x;
+
+            // This is a Newton step for xⁿ − number = 0, starting from number/root.
+            x -= (Power(x, root) - number) / (root * Power(x, root - 1));
+        }
+    }
+    public long ToBin(long a)
+    {
+        var result = "";
+        if (a > 0)
+        {
+            while (a > 0)
+            {
+                if (a % 2 == 1)
+                {
+                    result = '1' + result;
+                }
+                else
+                {
+                    result = '0' + result;
+                }
+
+                a /= 2;
+            }
+
+            // The binary digits are read back as a decimal long, so 5 gives "101" and returns 101.
+            return Convert.ToInt64(result);
+        }
+
+        if (a < 0)
+        {
+            a = -a;
+            while (a > 0)
+            {
+                if (a % 2 == 1)
+                {
+                    result = '1' + result;
+                }
+                else
+                {
+                    result = '0' + result;
+                }
+
+                a /= 2;
+            }
+
+            result = '-' + result;
+
+            return Convert.ToInt64(result);
+        }
+
+        return 0;
+    }
+    public long ToDecimal(long a)
+    {
+        long resNumber = 0;
+        var powerCounter = 1;
+        if (a >= 0)
+        {
+            while (a > 0)
+            {
+                var digit = a % 10;
+                a /= 10;
+                // Each decimal digit is weighted by a power of two, so 101 gives 1 + 0·2 + 1·4 =
+                // 5.
+                resNumber += digit * powerCounter;
+                powerCounter *= 2;
+            }
+
+            return resNumber;
+        }
+
+        a = -a;
+        while (a > 0)
+        {
+            var digit = a % 10;
+            a /= 10;
+            resNumber += digit * powerCounter;
+            powerCounter *= 2;
+        }
+
+        resNumber = -resNumber;
+        return resNumber;
+    }
+}
