@@ -46,6 +46,8 @@ public class MathLibTests
     {
         var root = lib.GeneralRoot(2m, 2);
         Assert.True(Math.Abs(root * root - 2m) <= 0.000000000000000001m);
+        Assert.Equal(2236067.977499789696409m, Math.Round(lib.GeneralRoot(5000000000000m, 2), 15));
+        Assert.Equal(0.000000000070710678m, Math.Round(lib.GeneralRoot(0.000000000000000000005m, 2), 18));
         Assert.Equal(-2m, lib.GeneralRoot(-8m, 3));
         Assert.Equal(-1m, lib.GeneralRoot(-4m, 2));
     }

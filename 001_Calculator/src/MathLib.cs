@@ -94,8 +94,8 @@ public class MathLib
         // An even root of a negative number returns −1.
         if (number < 0 && (root % 2 == 0))
             return decimal.MinusOne;
-        // The tolerance is 1 scaled by 10^18, which is 0.000000000000000001.
-        var epsilonTolerance = new decimal(1, 0, 0, false, 18);
+        // The tolerance is 1 scaled by 10^18, which is 0.000000000000000001, times the number.
+        var epsilonTolerance = new decimal(1, 0, 0, false, 18) * Math.Abs(number);
         var x = number / root;
         while (true)
         {
