@@ -37,7 +37,10 @@ public class MathLibTests
     {
         Assert.Equal(0.693147180559945m, Math.Round(lib.Ln(2m), 15));
         Assert.Equal(-1m, lib.Ln(0m));
+        Assert.Equal(6.907755278982137m, Math.Round(lib.Ln(1000m), 15));
+        Assert.Equal(-6.907755278982137m, Math.Round(lib.Ln(0.001m), 15));
         Assert.Equal(3m, lib.Log10(1000m));
+        Assert.Equal(10m, lib.Log10(10000000000m));
         Assert.Equal(0.301029995663981m, Math.Round(lib.Log10(2m), 15));
     }
 

@@ -54,8 +54,21 @@ public class MathLib
         if (a == decimal.One)
             return decimal.Zero;
         decimal result = 0;
-        // Ln uses the series ln(a) = 2·(y + y³/3 + y⁵/5 + …) with y = (a−1)/(a+1), so |y| < 1 for
-        // every positive a. For a = 3, y = 0.5.
+        // a is first halved or doubled into [0.5, 2], and each step is made good by one ln 2 at the
+        // end.
+        var halvings = 0;
+        while (a > 2)
+        {
+            a /= 2;
+            halvings++;
+        }
+        while (a < 0.5m)
+        {
+            a *= 2;
+            halvings--;
+        }
+        // Ln uses the series ln(a) = 2·(y + y³/3 + y⁵/5 + …) with y = (a−1)/(a+1), so |y| <= 1/3 for
+        // every a left. For a = 1.5, y = 0.2.
         var y = (a - decimal.One) / (a + decimal.One);
         var y2Cube = y;
         // The loop sums 500 odd-denominator terms, up to 1/999.
@@ -65,11 +78,11 @@ public class MathLib
             y2Cube *= y * y;
         }
 
-        return ((decimal)2) * result;
+        return ((decimal)2) * result + (halvings == 0 ? 0 : halvings * Ln(2));
     }
     public decimal Log10(decimal a)
     {
-        var powerCounter = 1;
+        var powerCounter = decimal.One;
         while (powerCounter < a)
         {
             powerCounter *= 10;
