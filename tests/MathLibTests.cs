@@ -22,6 +22,7 @@ public class MathLibTests
     {
         Assert.Equal(1, lib.Factorial(0));
         Assert.Equal(120, lib.Factorial(5));
+        Assert.Equal(6227020800, lib.Factorial(13));
     }
 
     [Fact]
@@ -61,6 +62,7 @@ public class MathLibTests
         Assert.Equal(101L, lib.ToBin(5));
         Assert.Equal(-1010L, lib.ToBin(-10));
         Assert.Equal(0L, lib.ToBin(0));
+        Assert.Equal(10000000000000000000UL, lib.ToBin(1 << 19));
         Assert.Equal(5L, lib.ToDecimal(101));
         Assert.Equal(-10L, lib.ToDecimal(-1010));
         Assert.Equal(0L, lib.ToDecimal(0));

@@ -1,4 +1,5 @@
 using System;
+using System.Numerics;
 
 namespace Calculator;
 /// <summary>
@@ -11,10 +12,10 @@ public class MathLib
     public decimal Sub(decimal a, decimal b) => a - b;
     public decimal Mul(decimal a, decimal b) => a * b;
     public decimal Div(decimal a, decimal b) => a / b;
-    public int Factorial(int a)
+    public BigInteger Factorial(int a)
     {
         if (a == 0) return 1;
-        var result = 1;
+        BigInteger result = 1;
         for (var i = a; i > 0; i--)
         {
             result *= i;
@@ -122,7 +123,7 @@ public class MathLib
             x -= (Power(x, root) - number) / (root * Power(x, root - 1));
         }
     }
-    public long ToBin(long a)
+    public BigInteger ToBin(long a)
     {
         var result = "";
         if (a > 0)
@@ -141,8 +142,8 @@ public class MathLib
                 a /= 2;
             }
 
-            // The binary digits are read back as a decimal long, so 5 gives "101" and returns 101.
-            return Convert.ToInt64(result);
+            // The binary digits are read back as a decimal number, so 5 gives "101" and returns 101.
+            return BigInteger.Parse(result);
         }
 
         if (a < 0)
@@ -164,7 +165,7 @@ public class MathLib
 
             result = '-' + result;
 
-            return Convert.ToInt64(result);
+            return BigInteger.Parse(result);
         }
 
         return 0;
