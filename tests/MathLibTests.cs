@@ -31,6 +31,7 @@ public class MathLibTests
         Assert.Equal(8m, lib.Power(2m, 3));
         Assert.Equal(1m, lib.Power(2m, 0));
         Assert.Equal(0.125m, lib.Power(2m, -3));
+        Assert.Throws<DivideByZeroException>(() => lib.Power(0m, -1));
     }
 
     [Fact]

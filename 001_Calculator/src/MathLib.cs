@@ -27,7 +27,7 @@ public class MathLib
         // a1 starts at a, so the loop runs |b|−1 times. 2 with b = −3 gives 1/8.
         var a1 = a;
         if (b == 0) return decimal.One;
-        if (a == decimal.Zero) return decimal.Zero;
+        if (a == decimal.Zero && b > 0) return decimal.Zero;
         if (b < 0)
         {
             for (var i = 1; i < -b; i++)
