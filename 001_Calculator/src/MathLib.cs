@@ -83,6 +83,9 @@ public class MathLib
     }
     public decimal Log10(decimal a)
     {
+        // A non-positive input returns −1, as Ln does.
+        if (a <= decimal.Zero)
+            return decimal.MinusOne;
         var powerCounter = decimal.One;
         while (powerCounter < a)
         {
