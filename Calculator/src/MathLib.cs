@@ -24,26 +24,26 @@ public class MathLib
     }
     public decimal Power(decimal a, int b)
     {
-        // a1 starts at a, so the loop runs |b|−1 times. 2 with b = −3 gives 1/8.
-        var a1 = a;
+        // result starts at a, so the loop runs |b|−1 times. 2 with b = −3 gives 1/8.
+        var result = a;
         if (b == 0) return decimal.One;
         if (a == decimal.Zero && b > 0) return decimal.Zero;
         if (b < 0)
         {
             for (var i = 1; i < -b; i++)
             {
-                a1 *= a;
+                result *= a;
             }
 
-            return decimal.One / a1;
+            return decimal.One / result;
         }
         else
         {
             for (var i = 1; i < b; i++)
             {
-                a1 *= a;
+                result *= a;
             }
-            return a1;
+            return result;
         }
 
     }
@@ -71,12 +71,12 @@ public class MathLib
         // Ln uses the series ln(a) = 2·(y + y³/3 + y⁵/5 + …) with y = (a−1)/(a+1), so |y| <= 1/3 for
         // every a left. For a = 1.5, y = 0.2.
         var y = (a - decimal.One) / (a + decimal.One);
-        var y2Cube = y;
+        var yPower = y;
         // The loop sums 500 odd-denominator terms, up to 1/999.
         for (var i = 1; i <= 1000; i += 2)
         {
-            result += y2Cube / i;
-            y2Cube *= y * y;
+            result += yPower / i;
+            yPower *= y * y;
         }
 
         return ((decimal)2) * result + (halvings == 0 ? 0 : halvings * Ln(2));
