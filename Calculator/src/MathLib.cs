@@ -79,7 +79,7 @@ public class MathLib
             yPower *= y * y;
         }
 
-        return ((decimal)2) * result + (halvings == 0 ? 0 : halvings * Ln(2));
+        return 2 * result + (halvings == 0 ? 0 : halvings * Ln(2));
     }
     public decimal Log10(decimal a)
     {
@@ -111,8 +111,8 @@ public class MathLib
         // An even root of a negative number returns −1.
         if (number < 0 && (root % 2 == 0))
             return decimal.MinusOne;
-        // The tolerance is 1 scaled by 10^18, which is 0.000000000000000001, times the number.
-        var epsilonTolerance = new decimal(1, 0, 0, false, 18) * Math.Abs(number);
+        // The tolerance is 0.000000000000000001 times the number.
+        var epsilonTolerance = 0.000000000000000001m * Math.Abs(number);
         var x = number / root;
         while (true)
         {
